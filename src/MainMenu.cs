@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MainMenu : MonoBehaviour
+{
+    public GameObject GenAt;
+    public int isStarted;
+    public int sac;
+    public int scpPoints;
+}

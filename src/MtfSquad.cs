@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MtfSquad : MonoBehaviour
+{
+    public bool isAct;
+}
