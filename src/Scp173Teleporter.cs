@@ -169,8 +169,7 @@ public class Scp173Teleporter : MonoBehaviour {
                                 StraightObject.SetActive(false);
                                 JailObject.SetActive(false);
                                 plydis = Vector3.Distance(PlayerTransform.position, transform.position);
-                                // time is never reset in this class. Step 1 leaves once it reaches
-                                // 70.
+                                // Step 1 leaves once time reaches 70.
                                 time += 1;
                                 if (time >= 70)
                                 {
@@ -181,7 +180,7 @@ public class Scp173Teleporter : MonoBehaviour {
                                     audio.PlayOneShot(impact2, 0.7f);
 
                                     dtyp = 2;
-                                   
+                                    time = 0;
                                 }
                             }
                             else if (dtyp == 2)
@@ -194,8 +193,7 @@ public class Scp173Teleporter : MonoBehaviour {
                                 StraightObject.SetActive(false);
                                 JailObject.SetActive(false);
                                 plydis = Vector3.Distance(PlayerTransform.position, transform.position);
-                                // Example: step 2 begins with time at 70 or more, so "time >= 60"
-                                // already holds on its first frame and the sequence ends at once.
+                                // Step 2 counts its own 60 frames from 0.
                                 time += 1;
                                 if (time >= 60)
                                 {
