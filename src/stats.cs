@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's health, reason and state. rewardReady is the ad service's word that a reward is
-/// ready; no ad service runs here, so it stays unset.
+/// The player's state that the scripts share. rewardReady is the ad service's word that a reward
+/// is ready; no ad service runs here, so it stays unset.
 /// </summary>
 public class stats : MonoBehaviour
 {
