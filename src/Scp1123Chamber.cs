@@ -66,14 +66,12 @@ public class Scp1123Chamber : MonoBehaviour
             PlayerTransform.position = Pd3Position.position;
             CameraTransform.position = Pd3Position.position;
 
-            Transform mtr = CameraTransform;
-
             // The z is forced to -94 because copying Pd3Position also copied its z. This object is
             // moved to the same point as the camera.
-            Vector3 mtp = new Vector3(CameraTransform.position.x, CameraTransform.position.y, -94);
+            Vector3 cameraPosition = new Vector3(CameraTransform.position.x, CameraTransform.position.y, -94);
 
-            transform.position = mtp;
-            mtr.position = mtp;
+            transform.position = cameraPosition;
+            CameraTransform.position = cameraPosition;
 
             PlayerPrefs.SetInt("isUsed1123", isUsed);
         }
@@ -135,13 +133,11 @@ public class Scp1123Chamber : MonoBehaviour
         CameraTransform.position = expd3pos.position;
         this.stats.isPd = 0;
 
-        Transform mtr = CameraTransform;
-
         // The same -94 z rule as on entry, applied at expd3pos.
-        Vector3 mtp = new Vector3(CameraTransform.position.x, CameraTransform.position.y, -94);
+        Vector3 cameraPosition = new Vector3(CameraTransform.position.x, CameraTransform.position.y, -94);
 
-        transform.position = mtp;
-        mtr.position = mtp;
+        transform.position = cameraPosition;
+        CameraTransform.position = cameraPosition;
 
 
     }
