@@ -139,8 +139,8 @@ public class follow : MonoBehaviour
                         // distances are measured from this transform.
                         if (DistanceToPlayer <= 12)
                         {
-                            Vector3 targetDir0 = (target.transform.position - transform.position).normalized;
-                            Scp096Transform.transform.Translate(targetDir0 * speed * Time.deltaTime);
+                            Vector3 targetDir = (target.transform.position - transform.position).normalized;
+                            Scp096Transform.Translate(targetDir * speed * Time.deltaTime);
                         }
 
                         // Equal disl and disr match neither branch, so direction and rotation stay
@@ -149,8 +149,8 @@ public class follow : MonoBehaviour
                         {
                             if (DistanceToPlayer > 12)
                             {
-                                Vector3 targetDir = (targetr.transform.position - transform.position).normalized;
-                                Scp096Transform.transform.Translate(targetDir * speed * Time.deltaTime);
+                                Vector3 targetrDir = (targetr.transform.position - transform.position).normalized;
+                                Scp096Transform.Translate(targetrDir * speed * Time.deltaTime);
                             }
 
                             transform.rotation = Quaternion.Euler(0f, 180, 0f);
@@ -162,8 +162,8 @@ public class follow : MonoBehaviour
 
                             if (DistanceToPlayer > 12)
                             {
-                                Vector3 targetDir2 = (targetl.transform.position - transform.position).normalized;
-                                Scp096Transform.transform.Translate(targetDir2 * speed * Time.deltaTime);
+                                Vector3 targetlDir = (targetl.transform.position - transform.position).normalized;
+                                Scp096Transform.Translate(targetlDir * speed * Time.deltaTime);
                             }
 
 
